@@ -67,13 +67,13 @@ namespace PSoC1_USB_Bootloader_Host
                 hr = Program(ListData[i]);
                 if (SUCCEEDED(hr) == false)
                 {
-                    values = new object[] { i, (ListData.Count - 1), false };
+                    values = new object[] { i, (ListData.Count - 2), false };
                     /*local function coupled with event*/NotifyStepCompleted(Steps.PROGRAM, values);
                     return hr;
                 }
                 else
                 {
-                    values = new object[] { i, (ListData.Count - 1), true };
+                    values = new object[] { i, (ListData.Count - 2), true };
                     /*local function coupled with event*/NotifyStepCompleted(Steps.PROGRAM, values);
                 }
             }
