@@ -56,6 +56,7 @@ namespace PSoC1_USB_Bootloader_Host
             }
             if (_usbDevices != null)
             {
+                _usbDevices.Dispose();
                 _usbDevices = null;
             }
             else

@@ -34,6 +34,7 @@ namespace PSoC1_USB_Bootloader_Host
                 if (HID_API.HidD_GetPreparsedData(hidHandle, ref preparsedDataPointer))
                 {
                     HID_API.HidP_GetCaps(preparsedDataPointer, ref hidCaps);
+                    HID_API.HidD_FreePreparsedData(preparsedDataPointer);
                     hidOutputReport = new byte[hidCaps.OutputReportByteLength];
                     hidInputReport = new byte[hidCaps.InputReportByteLength];
                     if ((hidInputReport == null) || (hidOutputReport == null))
@@ -43,6 +44,7 @@ namespace PSoC1_USB_Bootloader_Host
                 }
                 else
                 {
+                    HID_API.CloseHandle(hidHandle);
                     return false;
                 }
                 // Flushing drops any input reports queued before this session so the first read
@@ -98,12 +100,12 @@ namespace PSoC1_USB_Bootloader_Host
             // it.
             statusPacket = hidInputReport;
 
-            // Fails only when no accepted pattern matches: bytes 1 and 2 both 32, both 33, or byte
-            // 0 nonzero with byte 1 neither 1 nor 2 fails the last two clauses.
+            // Fails unless bytes 1 and 2 are both 32 or both 33, or byte 0 (the report ID) is 0 and
+            // byte 1 is 1 or 2.
             if (((statusPacket[1] != 32) || (statusPacket[2] != 32))
                 && (((statusPacket[1] != 33) || (statusPacket[2] != 33)))
-                && (((statusPacket[0] != 0) && (statusPacket[1] != 1)))
-                    && (((statusPacket[0] != 0) && (statusPacket[1] != 2))) )
+                && (((statusPacket[0] != 0) || (statusPacket[1] != 1)))
+                    && (((statusPacket[0] != 0) || (statusPacket[1] != 2))) )
             {
                 return false;
             }

@@ -53,6 +53,7 @@ namespace PSoC1_USB_Bootloader_Host
             {
                 values = new object[] { false };
                 /*local function coupled with event*/NotifyStepCompleted(Steps.ENTERBOOTLOADER, values);
+                DisconnectFromUSBDevice();
                 return hr;
             }
             else
@@ -69,6 +70,7 @@ namespace PSoC1_USB_Bootloader_Host
                 {
                     values = new object[] { i, (ListData.Count - 2), false };
                     /*local function coupled with event*/NotifyStepCompleted(Steps.PROGRAM, values);
+                    DisconnectFromUSBDevice();
                     return hr;
                 }
                 else
@@ -85,6 +87,7 @@ namespace PSoC1_USB_Bootloader_Host
             {
                 values = new object[] { false };
                 /*local function coupled with event*/NotifyStepCompleted(Steps.EXITBOOTLOADER, values);
+                DisconnectFromUSBDevice();
                 return hr;
             }
             else
@@ -165,19 +168,26 @@ namespace PSoC1_USB_Bootloader_Host
                 data.Add(strLine);
             }
 
-
-            foreach (string s in data)
-            {
-                byte[] source = new byte[78];  //hardcoded to the exact value
-                for (int Offset = 0; Offset < (s.Length / 2); Offset++)
-                {
-                    string str_value = s.Substring((Offset * 2), 2);
-                    source[Offset] = Convert.ToByte(Convert.ToInt32(str_value, 16));
-                }
-                dataList.Add(source);
-            }
-
             streamReader.Close();
+
+            try
+            {
+                foreach (string s in data)
+                {
+                    byte[] source = new byte[78];  //hardcoded to the exact value
+                    for (int Offset = 0; Offset < (s.Length / 2); Offset++)
+                    {
+                        string str_value = s.Substring((Offset * 2), 2);
+                        source[Offset] = Convert.ToByte(Convert.ToInt32(str_value, 16));
+                    }
+                    dataList.Add(source);
+                }
+            }
+            catch
+            {
+                // A line that isn't hex, or is longer than a block, fails the parse.
+                return (false);
+            }
 
             return (true);
 

@@ -184,13 +184,25 @@ namespace PSoC1_USB_Bootloader_Host
         {
             DataBox.Clear();
 
+            int vid, pid;
+            try
+            {
+                vid = Convert.ToInt32(DeviceVIDtbx.Text, 16);
+                pid = Convert.ToInt32(DevicePIDtbx.Text, 16);
+            }
+            catch
+            {
+                // Text that isn't hex, such as an empty box, matches no device.
+                return;
+            }
+
             //List USBDeviceList
             for (int i = 0; i < _cyDevices.Count; i++)
             {
                 CyUSBDevice temp = _cyDevices[i] as CyUSBDevice;
                 // Only devices matching both text boxes are listed; the number keeps the index in
                 // the full list, so gaps appear.
-                if(Convert.ToInt32(DeviceVIDtbx.Text, 16) == temp.VendorID && Convert.ToInt32(DevicePIDtbx.Text, 16) == temp.ProductID)
+                if(vid == temp.VendorID && pid == temp.ProductID)
                 {
                 DataBox.AppendText("Device " + (i+1).ToString() + "\r\n");
                 DataBox.AppendText("CyUSB   VID_" + String.Format("{0:X4}", temp.VendorID) +
@@ -204,7 +216,7 @@ namespace PSoC1_USB_Bootloader_Host
             for (int i2 = _cyDevices.Count, i = i2; i - i2 < _hidDevices.Count; i++)
             {
                 CyHidDevice temp_1 = _hidDevices[i - i2] as CyHidDevice;
-                if (Convert.ToInt32(DeviceVIDtbx.Text, 16) == temp_1.VendorID && Convert.ToInt32(DevicePIDtbx.Text, 16) == temp_1.ProductID)
+                if (vid == temp_1.VendorID && pid == temp_1.ProductID)
                 {
                     DataBox.AppendText("Device " + (i + 1).ToString() + "\r\n");
                     DataBox.AppendText("HID VID_" + String.Format("{0:X4}", temp_1.VendorID) +

@@ -145,6 +145,14 @@ namespace PSoC1_USB_Bootloader_Host
 
         //API function from hid.dll.
         /// <summary>
+        ///	  Frees the preparsed data that HidD_GetPreparsedData returned
+        /// </summary>
+        /// <param name="PreparsedData">The preparsed data of the hid object</param>
+        [DllImport("hid.dll", SetLastError = true)]
+        internal static extern bool HidD_FreePreparsedData(IntPtr PreparsedData);
+
+        //API function from hid.dll.
+        /// <summary>
         ///	  Get HIDP_CAPS structure from the OS preparsed data and fills it with HIDP_CAPS stuff
         /// </summary>
         /// <param name="PreparsedData">The preparsed data of the hid object</param>

@@ -87,6 +87,13 @@ namespace PSoC1_USB_Bootloader_Host.Tests
             };
             Assert.Equal(new[] { "PARSEDDLD True", "CONNECTTOUSB True", "ENTERBOOTLOADER True", "PROGRAM 1 2 False", "-1" },
                 Download(bootloader, dld, board));
+
+            // A board whose status reply is an error, and a file that isn't hex.
+            board = Plug("hid#vid_04b4&pid_e007", "PSoC1\n4040");
+            Assert.Equal(new[] { "PARSEDDLD True", "CONNECTTOUSB True", "ENTERBOOTLOADER False", "-1" },
+                Download(new CUSB_HID_Bootloader(), dld, board));
+            File.WriteAllText(dld, "not a dld\n");
+            Assert.Equal(new[] { "PARSEDDLD False", "-1" }, Download(new CUSB_HID_Bootloader(), dld, board));
         }
     }
 }

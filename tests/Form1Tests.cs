@@ -76,6 +76,10 @@ namespace PSoC1_USB_Bootloader_Host.Tests
             Assert.Contains("Device 1\r\nCyUSB   VID_04B4&PID_E006 , " + cyBoard + "\r\n", text);
             Assert.Contains("HID VID_04B4&PID_E006 , " + hidBoard + "\r\n", text);
             Assert.DoesNotContain("VID_1234", text);
+
+            form.Controls["DeviceVIDtbx"].Text = "";
+            ((Button)form.Controls["deviceListButton"]).PerformClick();
+            Assert.Equal("", form.Controls["DataBox"].Text);
         }
 
         [Fact]

@@ -174,6 +174,13 @@ namespace CyUSB
             devices.RemoveAll(d => d.Handle == hDev);
         }
 
+        public void Dispose()
+        {
+            if (watcher != null)
+                watcher.Dispose();
+            devices.Clear();
+        }
+
         private static string Driver(string fileName)
         {
             Match name = BoardName.Match(fileName);

@@ -4,7 +4,8 @@
  *    mapped to this library by the program's .config);
  *  - the board itself. A board is a file in the devices folder; each 64-byte packet written
  *    to it is appended as one line of hex to "<device file>.log" and answered with one 64-byte
- *    status reply whose bytes 0 and 1 are 0x20 (success). A read with no reply waiting fails,
+ *    status reply: the hex on the device file's second line, if any, else bytes 0 and 1 of 0x20
+ *    (success), then zeros. A read with no reply waiting fails,
  *    as a timed-out read would; once the device file is gone, writes and reads fail.
  * The CyUSB replacement calls BoardWrite and BoardRead for its bulk transfers.
  */
@@ -61,12 +62,20 @@ int BoardWrite(const char *path, const unsigned char *packet)
 int BoardRead(const char *path, unsigned char *reply)
 {
     int *waiting = Waiting(path);
+    char line[4096];
+    unsigned byte;
+    FILE *file;
+    int i;
 
-    if (access(path, F_OK) != 0 || *waiting == 0)
+    if (access(path, F_OK) != 0 || *waiting == 0 || (file = fopen(path, "r")) == NULL)
         return 0;
     (*waiting)--;
     memset(reply, 0, PACKET_SIZE);
     reply[0] = reply[1] = 0x20;
+    if (fgets(line, sizeof line, file) && fgets(line, sizeof line, file))
+        for (i = 0; i < PACKET_SIZE && sscanf(line + 2 * i, "%2x", &byte) == 1; i++)
+            reply[i] = byte;
+    fclose(file);
     return 1;
 }
 
@@ -133,6 +142,11 @@ int HidD_GetPreparsedData(handle_t *h, void **preparsed)
         return 0;
     *preparsed = h;
     return 1;
+}
+
+int HidD_FreePreparsedData(void *preparsed)
+{
+    return 1; /* the preparsed data is the handle itself */
 }
 
 int HidP_GetCaps(void *preparsed, unsigned short *caps)
