@@ -5,8 +5,8 @@
  *  - the board itself. A board is a file in the devices folder; each 64-byte packet written
  *    to it is appended as one line of hex to "<device file>.log" and answered with one 64-byte
  *    status reply: the hex on the device file's second line, if any, else bytes 0 and 1 of 0x20
- *    (success), then zeros. A read with no reply waiting fails,
- *    as a timed-out read would; once the device file is gone, writes and reads fail.
+ *    (success), then zeros. A read with no reply waiting fails, as a timed-out read would; once
+ *    the device file is gone, writes and reads fail.
  * The CyUSB replacement calls BoardWrite and BoardRead for its bulk transfers.
  */
 
@@ -67,7 +67,7 @@ int BoardRead(const char *path, unsigned char *reply)
     FILE *file;
     int i;
 
-    if (access(path, F_OK) != 0 || *waiting == 0 || (file = fopen(path, "r")) == NULL)
+    if (*waiting == 0 || (file = fopen(path, "r")) == NULL)
         return 0;
     (*waiting)--;
     memset(reply, 0, PACKET_SIZE);
