@@ -29,7 +29,7 @@ namespace PSoC1_USB_Bootloader_Host
             this.textBoxDebug.Clear();
         }
 
-        public void ActivWIndow(bool state)
+        public void ActivateWindow(bool state)
         {
             this.TopMost = true;
         }

@@ -27,9 +27,9 @@ namespace PSoC1_USB_Bootloader_Host
     public interface IBootloader
     {
         /// <summary>
-        /// Flashes the file at filePath onto the device at devocePath and returns a status code.
+        /// Flashes the file at filePath onto the device at devicePath and returns a status code.
         /// </summary>
-        int UpdateFirmware(string filePath, string devocePath);
+        int UpdateFirmware(string filePath, string devicePath);
         event UpdatingStatusHandler OnStatusChange;
         event UpdatingPacketsHandler OnSendPacket;
     }
