@@ -213,15 +213,15 @@ namespace PSoC1_USB_Bootloader_Host
             }
 
             //List HIDDeviceList
-            for (int i2 = _cyDevices.Count, i = i2; i - i2 < _hidDevices.Count; i++)
+            for (int i = 0; i < _hidDevices.Count; i++)
             {
-                CyHidDevice temp_1 = _hidDevices[i - i2] as CyHidDevice;
-                if (vid == temp_1.VendorID && pid == temp_1.ProductID)
+                CyHidDevice temp = _hidDevices[i] as CyHidDevice;
+                if (vid == temp.VendorID && pid == temp.ProductID)
                 {
-                    DataBox.AppendText("Device " + (i + 1).ToString() + "\r\n");
-                    DataBox.AppendText("HID VID_" + String.Format("{0:X4}", temp_1.VendorID) +
-                                             "&PID_" + String.Format("{0:X4}", temp_1.ProductID) +
-                                              " , " + temp_1.Path + "\r\n");
+                    DataBox.AppendText("Device " + (_cyDevices.Count + i + 1).ToString() + "\r\n");
+                    DataBox.AppendText("HID VID_" + String.Format("{0:X4}", temp.VendorID) +
+                                             "&PID_" + String.Format("{0:X4}", temp.ProductID) +
+                                              " , " + temp.Path + "\r\n");
                     DataBox.AppendText("\r\n\r\n");
                 }
             }
@@ -440,8 +440,6 @@ namespace PSoC1_USB_Bootloader_Host
             {
                 if (FOpenDlg.ShowDialog() == DialogResult.OK)
                 {
-                    int lresult;
-
                     DataBox.Clear();
 
                     // Get chosen filename from the OpenFileDialog component
@@ -453,7 +451,7 @@ namespace PSoC1_USB_Bootloader_Host
                     ProgressDebugShow(true);
 
                     // Try to update the device using the selected configuration dld file
-                    lresult = this.UpdateFirmware(fName, devicePath);
+                    this.UpdateFirmware(fName, devicePath);
 
                     ProgramProgressShow(false);
                     ProgressDebugShow(false);
