@@ -31,8 +31,8 @@ namespace PSoC1_USB_Bootloader_Host
                 }
                 else
                 {
-                    (m_cyDevice.BulkOutEndPt as CyUSBEndPoint).TimeOut = 6000;
-                    (m_cyDevice.BulkInEndPt as CyUSBEndPoint).TimeOut = 6000;
+                    m_cyDevice.BulkOutEndPt.TimeOut = 6000;
+                    m_cyDevice.BulkInEndPt.TimeOut = 6000;
 
                 }
             }
@@ -71,7 +71,7 @@ namespace PSoC1_USB_Bootloader_Host
             int length = 64;
             bool status = true;
 
-            status &= (m_cyDevice.BulkOutEndPt as CyUSBEndPoint).XferData(ref dataPkt, ref length);
+            status &= m_cyDevice.BulkOutEndPt.XferData(ref dataPkt, ref length);
             // A 20 ms pause follows each bulk write before the next transfer.
             Thread.Sleep(20);
 			return status;
@@ -83,7 +83,7 @@ namespace PSoC1_USB_Bootloader_Host
             statusPacket = new byte[length];
             bool status = true;
 
-            status &= (m_cyDevice.BulkInEndPt as CyUSBEndPoint).XferData(ref statusPacket, ref length);
+            status &= m_cyDevice.BulkInEndPt.XferData(ref statusPacket, ref length);
 
             // Byte 1 of 32 marks success; the branches below also accept 33, byte 0 of 1, or byte
             // 0 of 2 with byte 1 of 0, overriding a transfer failure.

@@ -29,7 +29,7 @@ namespace PSoC1_USB_Bootloader_Host
             HID_API.SetCommTimeouts(hidHandle, ref intervalTimeouts);
             
             // CreateFile returns -1 (INVALID_HANDLE_VALUE) when the device could not be opened.
-            if (hidHandle != ((IntPtr)(-1)))
+            if (hidHandle != new IntPtr(HID_API.INVALID_HANDLE_VALUE))
             {
                 if (HID_API.HidD_GetPreparsedData(hidHandle, ref preparsedDataPointer))
                 {
