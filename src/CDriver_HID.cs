@@ -88,7 +88,6 @@ namespace PSoC1_USB_Bootloader_Host
         {
             Boolean success = false;
             uint countOfBytesRead = 0; 
-            statusPacket = new byte[hidCaps.InputReportByteLength];
             HID_API.OVERLAPPED hidOverlapped = new HID_API.OVERLAPPED();
 
             {

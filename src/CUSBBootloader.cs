@@ -19,7 +19,7 @@ namespace PSoC1_USB_Bootloader_Host
             int hr = 0;
             object[] values;
 
-            List<byte[]> ListData = new List<byte[]>();
+            List<byte[]> ListData;
 
             //start the process of parsing the data file
             if (ParseDldFile(filePath, out ListData) == false)
@@ -194,26 +194,22 @@ namespace PSoC1_USB_Bootloader_Host
         }
         private byte CheckSum(byte[] data)
         {
-            int hex = 0;
+            int sum = 0;
             for (byte i = 0; i < 46; i++)
             {
-                hex += data[i];
+                sum += data[i];
             }
 
-            return (byte)(hex % 256);
+            return (byte)(sum % 256);
         }
         protected bool ConnectToUSBDevice(string Path)
         {
-            bool result = m_Transport.ConnectToUSBDevice(Path);
-
-            return result;
+            return m_Transport.ConnectToUSBDevice(Path);
 
         }
         protected bool DisconnectFromUSBDevice()
         {
-            bool result = m_Transport.DisconnectFromUSBDevice();
-
-            return result;
+            return m_Transport.DisconnectFromUSBDevice();
         }
         #endregion
 
@@ -239,8 +235,8 @@ namespace PSoC1_USB_Bootloader_Host
         {
             byte[] in_data;
 
-            byte[] packetLow = new byte[65];  // hardcoded too actaul value
-            byte[] packetHigh = new byte[65]; // hardcoded too actaul value
+            byte[] packetLow;
+            byte[] packetHigh;
             GetUSBPackets(data, out packetLow, out packetHigh);
 
             //sending the first 64 bytes upstream ...
