@@ -41,7 +41,7 @@ namespace PSoC1_USB_Bootloader_Host
         /// <summary>
         /// Full trace text since start-up, used to refill a recreated debug window.
         /// </summary>
-        private string debString;
+        private string debugHistory;
 
         public Form1()
         {
@@ -409,7 +409,7 @@ namespace PSoC1_USB_Bootloader_Host
             debugWindow.AddString(debugString);
             // Only ever appended to, so it keeps every packet since start-up;
             // SetDebugWindowToolStripMenuItem uses it to refill a new debug window.
-            debString +=debugString;
+            debugHistory +=debugString;
         }
 
         /// <summary> 
@@ -432,7 +432,7 @@ namespace PSoC1_USB_Bootloader_Host
         /// <param name="e"></param>
         private void DnLoadBtn_Click_1(object sender, EventArgs e)
         {
-            // Clears only the window; debString keeps the earlier runs.
+            // Clears only the window; debugHistory keeps the earlier runs.
             debugWindow.ClearTextBox();
             // Bootloader and devicePath are set whenever one of these is found, so this check
             // comes before their use in UpdateFirmware.
@@ -503,7 +503,7 @@ namespace PSoC1_USB_Bootloader_Host
             debugWindowToolStripMenuItem.Checked = value;
             debugWindow = new Debug_Window();
             debugWindow.SetMainForm(this);
-            debugWindow.AddString(debString);
+            debugWindow.AddString(debugHistory);
         }
     }
 }
